@@ -147,6 +147,7 @@ namespace UnityEngine {
 			if (destroyed)
 				return;
 			base.Remove();
+			transform.destroyed = true;
 			foreach (Component component in components)
 				component.destroyed = true;
 			foreach (Transform child in transform.children.ToArray())
@@ -159,7 +160,7 @@ namespace UnityEngine {
 		// Host: unloads the scene, as loading a level does.
 		internal static void RemoveAll () {
 			foreach (GameObject gameObject in scene) {
-				gameObject.destroyed = true;
+				gameObject.destroyed = gameObject.transform.destroyed = true;
 				foreach (Component component in gameObject.components)
 					component.destroyed = true;
 			}
