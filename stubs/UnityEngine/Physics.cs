@@ -17,17 +17,6 @@ namespace UnityEngine {
 
 	public class Collider : Component {
 		public Vector3 size = new Vector3(1, 1, 1);
-
-		internal Vector3 halfSize {
-			get { return new Vector3(Math.Abs(size.x * transform.localScale.x), Math.Abs(size.y * transform.localScale.y), Math.Abs(size.z * transform.localScale.z)) * 0.5f; }
-		}
-
-		// How far the two boxes overlap on each axis; negative where there is a gap.
-		internal Vector3 Overlap (Collider other) {
-			Vector3 distance = transform.position - other.transform.position;
-			Vector3 reach = halfSize + other.halfSize;
-			return new Vector3(reach.x - Math.Abs(distance.x), reach.y - Math.Abs(distance.y), reach.z - Math.Abs(distance.z));
-		}
 	}
 
 	public class Collision {
@@ -45,31 +34,57 @@ namespace UnityEngine {
 			touching.Clear();
 		}
 
+		// Each collider's box (centre and half size) is read once a step; the bodies' boxes follow their pushes.
 		internal static void Step () {
 			Collider[] colliders = Object.FindObjectsOfType<Collider>();
+			int count = colliders.Length;
+			Rigidbody[] bodies = new Rigidbody[count];
+			Vector3[] centre = new Vector3[count], half = new Vector3[count];
+			for (int i = 0; i < count; i++) {
+				Transform transform = colliders[i].transform;
+				bodies[i] = colliders[i].GetComponent<Rigidbody>();
+				half[i] = new Vector3(Math.Abs(colliders[i].size.x * transform.localScale.x), Math.Abs(colliders[i].size.y * transform.localScale.y), Math.Abs(colliders[i].size.z * transform.localScale.z)) * 0.5f;
+			}
 			foreach (Rigidbody body in Object.FindObjectsOfType<Rigidbody>()) {
 				body.velocity = body.velocity + body.force * step + new Vector3(0, gravity * step, 0);
 				body.force = new Vector3();
 				body.transform.position = body.transform.position + body.velocity * step;
-				Collider own = body.GetComponent<Collider>();
-				if (own == null)
+			}
+			for (int i = 0; i < count; i++)
+				centre[i] = colliders[i].transform.position;
+
+			// Sorted by height, so that a body is checked only against the boxes within reach of it.
+			float[] heights = new float[count];
+			int[] order = new int[count];
+			float reach = touchDistance;
+			for (int i = 0; i < count; i++) {
+				heights[i] = centre[i].y;
+				order[i] = i;
+				reach = Math.Max(reach, 2 * half[i].y + touchDistance);
+			}
+			Array.Sort(heights, order);
+
+			for (int a = 0; a < count; a++) {
+				if (bodies[a] == null)
 					continue;
-				foreach (Collider other in colliders) {
-					if (other.gameObject != body.gameObject)
-						PushOut(body, own, other);
+				for (int k = First(heights, centre[a].y - reach); k < count && heights[k] <= centre[a].y + reach; k++) {
+					int b = order[k];
+					if (b != a)
+						PushOut(bodies[a], ref centre[a], Overlap(centre[a], half[a], centre[b], half[b]), centre[b]);
 				}
 			}
 
 			Dictionary<(int, int), Collider[]> now = new Dictionary<(int, int), Collider[]>();
-			foreach (Collider a in colliders) {
-				if (a.GetComponent<Rigidbody>() == null)
+			for (int a = 0; a < count; a++) {
+				if (bodies[a] == null)
 					continue;
-				foreach (Collider b in colliders) {
-					if (b.gameObject == a.gameObject || (b.GetComponent<Rigidbody>() != null && b.id < a.id))
+				for (int k = First(heights, centre[a].y - reach); k < count && heights[k] <= centre[a].y + reach; k++) {
+					int b = order[k];
+					if (b == a || (bodies[b] != null && b < a))
 						continue;
-					Vector3 overlap = a.Overlap(b);
+					Vector3 overlap = Overlap(centre[a], half[a], centre[b], half[b]);
 					if (overlap.x >= -touchDistance && overlap.y >= -touchDistance && overlap.z >= -touchDistance)
-						now[(a.id, b.id)] = new Collider[] { a, b };
+						now[(colliders[a].id, colliders[b].id)] = new Collider[] { colliders[a], colliders[b] };
 				}
 			}
 			foreach (KeyValuePair<(int, int), Collider[]> pair in now)
@@ -81,23 +96,38 @@ namespace UnityEngine {
 			touching = now;
 		}
 
+		// The first index whose height is at least that.
+		static int First (float[] heights, float height) {
+			int low = 0, high = heights.Length;
+			while (low < high) {
+				int middle = (low + high) / 2;
+				if (heights[middle] < height)
+					low = middle + 1;
+				else
+					high = middle;
+			}
+			return low;
+		}
+
+		// How far two boxes overlap on each axis; negative where there is a gap.
+		static Vector3 Overlap (Vector3 centreA, Vector3 halfA, Vector3 centreB, Vector3 halfB) {
+			return new Vector3(halfA.x + halfB.x - Math.Abs(centreA.x - centreB.x), halfA.y + halfB.y - Math.Abs(centreA.y - centreB.y), halfA.z + halfB.z - Math.Abs(centreA.z - centreB.z));
+		}
+
 		// Moves the body out along the axis of least overlap; it loses its velocity along that axis.
-		static void PushOut (Rigidbody body, Collider own, Collider other) {
-			Vector3 overlap = own.Overlap(other);
+		static void PushOut (Rigidbody body, ref Vector3 position, Vector3 overlap, Vector3 other) {
 			if (overlap.x <= 0 || overlap.y <= 0 || overlap.z <= 0)
 				return;
-			Vector3 position = body.transform.position;
-			Vector3 distance = position - other.transform.position;
 			if (overlap.x <= overlap.y && overlap.x <= overlap.z) {
-				position.x += distance.x < 0 ? -overlap.x : overlap.x;
+				position.x += position.x < other.x ? -overlap.x : overlap.x;
 				body.velocity.x = 0;
 			}
 			else if (overlap.y <= overlap.z) {
-				position.y += distance.y < 0 ? -overlap.y : overlap.y;
+				position.y += position.y < other.y ? -overlap.y : overlap.y;
 				body.velocity.y = 0;
 			}
 			else {
-				position.z += distance.z < 0 ? -overlap.z : overlap.z;
+				position.z += position.z < other.z ? -overlap.z : overlap.z;
 				body.velocity.z = 0;
 			}
 			body.transform.position = position;
