@@ -159,12 +159,8 @@ namespace UnityEngine {
 
 		// Host: unloads the scene, as loading a level does.
 		internal static void RemoveAll () {
-			foreach (GameObject gameObject in scene) {
-				gameObject.destroyed = gameObject.transform.destroyed = true;
-				foreach (Component component in gameObject.components)
-					component.destroyed = true;
-			}
-			scene.Clear();
+			foreach (GameObject gameObject in scene.ToArray())
+				gameObject.Remove();
 		}
 	}
 
