@@ -1,5 +1,7 @@
 // One short test a job of the game, started as a player starts it.
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -59,6 +61,11 @@ public class JobTests : Play {
 
 	[Fact]
 	public void KeyboardTogglesOptionStartsLevelAndAnswersQuit () {
+		Type("2 enter");
+		Assert.Equal("Game", Scene);
+		Type("1 left", "1 up", "2 enter");
+		Assert.False(Application.hasQuit);
+		Type("1 left", "1 down");
 		Type("1 down", "1 return", "1 down", "1 down", "1 return");
 		Assert.Equal("AN", PlayerPrefs.GetString("Multiplayer"));
 		Type("1 left", "1 up", "1 up", "1 return", "1 right", "1 return");
@@ -123,6 +130,7 @@ public class JobTests : Play {
 		Assert.Contains("newHighscoreText: New Highscore!", late);
 		Assert.StartsWith("00h:00m:02s:", PlayerPrefs.GetString("Highscore1"));
 		Assert.Equal(2, printed.ToString().Split("play LevelManager").Length - 1);
+		Assert.Contains("newHighscoreText: New Highscore!", Type("100"));
 	}
 
 	[Fact]
@@ -178,6 +186,8 @@ public class JobTests : Play {
 		Assert.NotNull(Named("Bottom").transform.GetChild(0).GetComponent<Rigidbody>());
 		Assert.True(Within(900, () => Find<GameOver>().player1dead));
 		Assert.True(Named("Player").transform.position.y < -10);
+		Type("1200");
+		Assert.DoesNotContain(Object.FindObjectsOfType<GameObject>(), wall => wall.name == "Object(Clone)" && wall.transform.position.y == -50);
 	}
 
 	[Fact]
@@ -191,6 +201,31 @@ public class JobTests : Play {
 		Type("20 left");
 		Assert.True(Within(100, () => Find<GameOver>().player1dead));
 		Assert.DoesNotContain(Object.FindObjectsOfType<GameObject>(), player => player.name == "Player");
+	}
+
+	[Fact]
+	public void Level3SnakesOppositeBothPlayersStartAtEitherEdge () {
+		PlayerPrefs.SetString("Highscore2", "00h:01m:00s:000ms");
+		PlayerPrefs.SetString("Multiplayer", "AN");
+		FieldInfo starts = typeof(SnakeAbyss).GetField("schlangenVorEnde", BindingFlags.NonPublic | BindingFlags.Instance);
+		// Player2's x and z, then the two starts: each quadrant, with Player1 in the opposite one.
+		int[][] cases = { new int[] { 1, -3, -1, 150 }, new int[] { 10, -3, -10, 159 }, new int[] { 1, 3, -1, 150 }, new int[] { 10, 3, -10, 159 } };
+		Type("1", "click button3");
+		foreach (int[] quadrant in cases) {
+			HashSet<int> chosen = new HashSet<int>();
+			for (int round = 0; round < 2; round++) {
+				Type("1 r");
+				Named("Player2").transform.position = new Vector3(quadrant[0], 1, quadrant[1]);
+				Named("Player").transform.position = new Vector3(11.6f - quadrant[0], 1, -quadrant[1]);
+				SnakeAbyss snakes = Find<SnakeAbyss>();
+				for (int snake = 1; snake < 12; snake++) {
+					snakes.uniTimer = snake * 200 - 1;
+					Type("1");
+					chosen.Add(((int[])starts.GetValue(snakes))[snake]);
+				}
+			}
+			Assert.Equal(new HashSet<int> { quadrant[2], quadrant[3] }, chosen);
+		}
 	}
 
 	[Fact]

@@ -4,6 +4,7 @@ public class Timer : MonoBehaviour {
 	public float timer;
 	public string timerFormatted;
 	private string zerlegung; //Letzter Highscore
+	private float highscoreTextX; //Position, an der der New Highscore-Text stehen bleibt
 	private GUIStyle fontWhite;
 	public int aktuellesLvl;
 	public string levelHighscore;
@@ -15,6 +16,7 @@ public class Timer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		audioPlay = GetComponent<AudioSource>();
+		highscoreTextX = newHighscoreText.transform.position.x;
 		newHighscoreText.transform.Translate(-Screen.width, 0, 0);
 		
 		fontWhite = new GUIStyle();
@@ -88,7 +90,7 @@ public class Timer : MonoBehaviour {
 	void NewHighscore() {
 		print ("NEUER HIGHSCORE: " + timerFormatted);
 		PlayerPrefs.SetString (levelHighscore, timerFormatted);
-		newHighscoreText.transform.position = new Vector3(newHighscoreText.transform.position.x + Screen.width/192*2, newHighscoreText.transform.position.y, newHighscoreText.transform.position.z);
+		newHighscoreText.transform.position = new Vector3(Mathf.Min(newHighscoreText.transform.position.x + Screen.width/192*2, highscoreTextX), newHighscoreText.transform.position.y, newHighscoreText.transform.position.z);
 		if (einmalHighScoreSound && PlayerPrefs.GetString("Geräusche") == "AN") {
 			audioPlay.Play();
 		}

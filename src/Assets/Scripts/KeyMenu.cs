@@ -44,7 +44,7 @@ public class KeyMenu : MonoBehaviour {
         
         menuStatus = GetComponent<OnClick>().menustatus;
 
-        if (Input.GetKeyDown(KeyCode.Return) || Input.GetKey("enter") || Input.GetKeyDown("right"))
+        if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown("enter") || Input.GetKeyDown("right"))
         {
         if (levelStatus > 0)
         {
@@ -57,7 +57,7 @@ public class KeyMenu : MonoBehaviour {
         }
         }
 
-        if (Input.GetKeyDown(KeyCode.Return) || Input.GetKey("enter"))
+        if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown("enter"))
         {
             if (quitStatus > 0)
             {
@@ -274,7 +274,7 @@ public class KeyMenu : MonoBehaviour {
         }
 
 
-        if (Input.GetKeyDown(KeyCode.Return) || Input.GetKey("enter") || Input.GetKeyDown("right"))
+        if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown("enter") || Input.GetKeyDown("right"))
         {
            if(levelStatus == 0 && optionsStatus == 0 && quitStatus == 0)
            {
@@ -298,7 +298,7 @@ public class KeyMenu : MonoBehaviour {
                     preAnvisierung3.enabled = true;
                 }
 
-                if (Input.GetKeyDown(KeyCode.Return) || Input.GetKey("enter"))
+                if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown("enter"))
                 {
                     if (menuStatus == 4 && quitStatus == 0)
                     {

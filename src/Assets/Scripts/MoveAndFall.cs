@@ -65,7 +65,7 @@ public class MoveAndFall : MonoBehaviour {
 
                         if (ausschlussRandom >= einflussZeit1)
                         {
-                            if (cloneNr <= 500)
+                            if (cloneNr < 500 + 20)
                             {
                                 Destroy(cloneObjekt[cloneNr]);
                             }
@@ -73,8 +73,8 @@ public class MoveAndFall : MonoBehaviour {
                             cloneObjekt[cloneNr] = Instantiate(wallObjekt[0].transform.gameObject, new Vector3(i * 1 - 9.5f, -50, 15), wallObjekt[0].transform.rotation);
                             cloneNr++;
 
-                            if (anzahlAktuelleCloneNr < 500)
-                                anzahlAktuelleCloneNr++;
+                            if (anzahlAktuelleCloneNr < cloneNr)
+                                anzahlAktuelleCloneNr = cloneNr;
                         }
                     }
                     break;

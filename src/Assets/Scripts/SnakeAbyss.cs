@@ -93,7 +93,7 @@ public class SnakeAbyss : MonoBehaviour
                 {
                     if(!levelManager.GetComponent<GameOver>().player1dead && player1.transform.position.x >= 5.8 && player1.transform.position.z >= 0)
                     {
-                        schlangenEnde[(int)(uniTimer / einflussZeit1)] = Random.Range(0, 1) * 151-1;
+                        schlangenEnde[(int)(uniTimer / einflussZeit1)] = Random.Range(0, 2) * 151-1;
                     } else
                     {
                         schlangenEnde[(int)(uniTimer / einflussZeit1)] = 150;
@@ -103,7 +103,7 @@ public class SnakeAbyss : MonoBehaviour
                 {
                     if (!levelManager.GetComponent<GameOver>().player1dead && player1.transform.position.x < 5.8 && player1.transform.position.z >= 0)
                     {
-                        schlangenEnde[(int)(uniTimer / einflussZeit1)] = Random.Range(0, 1) * 169 - 10;
+                        schlangenEnde[(int)(uniTimer / einflussZeit1)] = Random.Range(0, 2) * 169 - 10;
                     } else
                     {
                         schlangenEnde[(int)(uniTimer / einflussZeit1)] = -10;
@@ -113,7 +113,7 @@ public class SnakeAbyss : MonoBehaviour
                 {
                     if (!levelManager.GetComponent<GameOver>().player1dead && player1.transform.position.x >= 5.8 && player1.transform.position.z < 0)
                     {
-                        schlangenEnde[(int)(uniTimer / einflussZeit1)] = Random.Range(0, 1) * 151 - 1;
+                        schlangenEnde[(int)(uniTimer / einflussZeit1)] = Random.Range(0, 2) * 151 - 1;
                     } else
                     {
                         print("vermutung");
@@ -123,7 +123,7 @@ public class SnakeAbyss : MonoBehaviour
                 {
                     if (!levelManager.GetComponent<GameOver>().player1dead && player1.transform.position.x < 5.8 && player1.transform.position.z < 0)
                     {
-                        schlangenEnde[(int)(uniTimer / einflussZeit1)] = Random.Range(0, 1) * 169 - 10;
+                        schlangenEnde[(int)(uniTimer / einflussZeit1)] = Random.Range(0, 2) * 169 - 10;
                     }
                     else
                     {
