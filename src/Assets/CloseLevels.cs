@@ -24,7 +24,7 @@ public class CloseLevels : MonoBehaviour {
 	void Update () {
 		for (int i = 1; i < 5; i++) {
 			timerFormatted = PlayerPrefs.GetString("Highscore" + i);
-			if (int.Parse(timerFormatted.Substring(0,2)) > 0 || int.Parse(timerFormatted.Substring(4,2)) > 0 || GetComponent<OnClick>().menustatus != 0) { //Gemacht
+			if (int.Parse(timerFormatted.Substring(0,2)) > 0 || int.Parse(timerFormatted.Substring(4,2)) > 0 || GetComponent<OnClick>().menustatus != 0) {
 				if (i == 1) { closeLevel2.SetActive(false); }
 				if (i == 2) { closeLevel3.SetActive(false); }
 				if (i == 3) { closeLevel4.SetActive(false); }

@@ -11,13 +11,13 @@ public class CloseNextLevel : MonoBehaviour {
 	void Start () {
 		aktuellesLvl = PlayerPrefs.GetInt("Level");
 		timerFormatted = PlayerPrefs.GetString("Highscore" + aktuellesLvl);
-		if (int.Parse(timerFormatted.Substring(0,2)) == 0 && int.Parse(timerFormatted.Substring(4,2)) == 0) { //Gemacht
+		if (int.Parse(timerFormatted.Substring(0,2)) == 0 && int.Parse(timerFormatted.Substring(4,2)) == 0) {
 			closeNextLevel.SetActive(true);
 		}
 	}
 	void Update () {
 		timerFormatted = PlayerPrefs.GetString("Highscore" + aktuellesLvl);
-		if (int.Parse(timerFormatted.Substring(0,2)) > 0 || int.Parse(timerFormatted.Substring(4,2)) > 0) { //Gemacht
+		if (int.Parse(timerFormatted.Substring(0,2)) > 0 || int.Parse(timerFormatted.Substring(4,2)) > 0) {
 			closeNextLevel.SetActive(false);
 		}
 	}

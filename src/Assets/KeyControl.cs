@@ -63,7 +63,7 @@ public class KeyControl : MonoBehaviour {
 
 	void LoadLevel(int level) {
 		timerFormatted = PlayerPrefs.GetString("Highscore" + (level-1)); //Nur Level2 wird freigeschalten, wenn Lvl1 erreicht.
-		if (int.Parse(timerFormatted.Substring(0,2)) > 0 || int.Parse(timerFormatted.Substring(4,2)) > 0) { //Gemacht
+		if (int.Parse(timerFormatted.Substring(0,2)) > 0 || int.Parse(timerFormatted.Substring(4,2)) > 0) {
 			PlayerPrefs.SetInt("Level", level);
 			Application.LoadLevel("Level" + level);
 		}
