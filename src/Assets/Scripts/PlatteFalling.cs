@@ -18,7 +18,7 @@ public class PlatteFalling : MonoBehaviour {
     void Start () {
         for (int i = 0; i < anzahlPlatten; i++)
         {
-            randomIndex = Random.Range(0, 100);
+            randomIndex = Random.Range(0, anzahlPlatten);
             zufälligeBodenplatte[i] = gameObject.transform.GetChild(randomIndex).gameObject; 
             for (int j = 0; j < i; j++)
             {
@@ -33,7 +33,7 @@ public class PlatteFalling : MonoBehaviour {
     void FixedUpdate()
     {
 
-        randomIndex = Random.Range(0, 100);
+        randomIndex = Random.Range(0, anzahlPlatten);
 
         uniTimer++;
 
