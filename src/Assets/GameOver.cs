@@ -33,18 +33,18 @@ public class GameOver : MonoBehaviour {
 		//Nicht Multiplayer
 		if (player1dead && PlayerPrefs.GetString("Multiplayer") == "AUS" || (player1dead && player2dead)) {
 			gameOver = true;
-			int anzahlLevel = PlayerPrefs.GetInt("Level");
-			string timerFormatted = PlayerPrefs.GetString("Highscore" + anzahlLevel);
+			int aktuellesLvl = PlayerPrefs.GetInt("Level");
+			string timerFormatted = PlayerPrefs.GetString("Highscore" + aktuellesLvl);
 
 			if (int.Parse(timerFormatted.Substring(0,2)) > 0 || int.Parse(timerFormatted.Substring(4,2)) > 0) { 
 				info.text = "Try again! :) \n (or go to the next level)"; 
-				if (anzahlLevel == 5) {//Wenn Lvl5
+				if (aktuellesLvl == 5) {//Wenn Lvl5
 					info.text = "Try again! :) \n (or finish the game)";
 				}
 			}
 			else { //Wenn Highscore = 0
 				info.text = "Your highscore must be at least \n 1 Min to unlock the next level"; 
-				if (anzahlLevel == 5) {//Wenn Lvl5
+				if (aktuellesLvl == 5) {//Wenn Lvl5
 					info.text = "Your highscore must be at least \n 1 Min to finish the game";
 				}
 			}
