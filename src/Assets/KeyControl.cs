@@ -5,7 +5,7 @@ public class KeyControl : MonoBehaviour {
 	private string timerFormatted;
 	bool getAxisDown;
 	public RawImage pauseImage;
-	int pauseON = 1;
+	int timeScale = 1;
 
 	// Update is called once per frame
 	void Update () {
@@ -45,19 +45,19 @@ public class KeyControl : MonoBehaviour {
 		if (pauseImage != null) {
 			if (Input.GetAxisRaw("Pause") == 1 && getAxisDown == false) {
 				getAxisDown = true;
-				if (pauseON == 1) {
+				if (timeScale == 1) {
 					pauseImage.enabled = true;
-					pauseON = 0;
+					timeScale = 0;
 				}
 				else {
 					pauseImage.enabled = false;
-					pauseON = 1;
+					timeScale = 1;
 				}
 			}
 			if (Input.GetAxisRaw("Pause") == 0) {
 				getAxisDown = false;
 			}
-			Time.timeScale = pauseON;
+			Time.timeScale = timeScale;
 		}
 	}
 
