@@ -13,7 +13,7 @@ public class Spawn_Move : MonoBehaviour
 
     GameObject[] fireObject;
 
-    int CC = 0;
+    int feuerObjektNr = 0;
 
     float einflussZeit1 = 200;
     float einflussZeit2 = 40;
@@ -71,19 +71,19 @@ public class Spawn_Move : MonoBehaviour
 
             if (uniTimer <= einflussZeit5)
             {
-                CC = 2;
+                feuerObjektNr = 2;
             }
             else
             {
                 int randomRes = Random.Range(0, 8) + 1;
                 if (randomRes < 8)
                 {
-                    CC = 2;
+                    feuerObjektNr = 2;
 
                 }
                 else
                 {
-                    CC = 3;
+                    feuerObjektNr = 3;
                 }
             }
 
@@ -122,22 +122,22 @@ public class Spawn_Move : MonoBehaviour
                     break;
 
                 case 5:
-                    fireObject[cloneNr] = Instantiate(feuerObjekt[CC].transform.gameObject, new Vector3(15, 0.1f, 15), feuerObjekt[2].transform.rotation);
+                    fireObject[cloneNr] = Instantiate(feuerObjekt[feuerObjektNr].transform.gameObject, new Vector3(15, 0.1f, 15), feuerObjekt[2].transform.rotation);
                     fireObject[cloneNr].gameObject.tag = "9";
                     break;
 
                 case 6:
-                    fireObject[cloneNr] = Instantiate(feuerObjekt[CC].transform.gameObject, new Vector3(-15, 0.1f, 15), feuerObjekt[2].transform.rotation);
+                    fireObject[cloneNr] = Instantiate(feuerObjekt[feuerObjektNr].transform.gameObject, new Vector3(-15, 0.1f, 15), feuerObjekt[2].transform.rotation);
                     fireObject[cloneNr].gameObject.tag = "10";
                     break;
 
                 case 7:
-                    fireObject[cloneNr] = Instantiate(feuerObjekt[CC].transform.gameObject, new Vector3(15, 0.1f, -15), feuerObjekt[2].transform.rotation);
+                    fireObject[cloneNr] = Instantiate(feuerObjekt[feuerObjektNr].transform.gameObject, new Vector3(15, 0.1f, -15), feuerObjekt[2].transform.rotation);
                     fireObject[cloneNr].gameObject.tag = "11";
                     break;
 
                 case 8:
-                    fireObject[cloneNr] = Instantiate(feuerObjekt[CC].transform.gameObject, new Vector3(-15, 0.1f, -15), feuerObjekt[2].transform.rotation);
+                    fireObject[cloneNr] = Instantiate(feuerObjekt[feuerObjektNr].transform.gameObject, new Vector3(-15, 0.1f, -15), feuerObjekt[2].transform.rotation);
                     fireObject[cloneNr].gameObject.tag = "12";
                     break;
 
@@ -156,19 +156,19 @@ public class Spawn_Move : MonoBehaviour
 
             if (uniTimer <= einflussZeit5)
             {
-                CC = 1;
+                feuerObjektNr = 1;
             }
             else
             {
                 int randomRes = Random.Range(0, 8) + 1;
                 if (randomRes < 8)
                 {
-                    CC = 1;
+                    feuerObjektNr = 1;
 
                 }
                 else
                 {
-                    CC = 3;
+                    feuerObjektNr = 3;
                 }
             }
 
@@ -177,22 +177,22 @@ public class Spawn_Move : MonoBehaviour
             switch (randomObj2)
             {
                 case 1:
-                    fireObject[cloneNr] = Instantiate(feuerObjekt[CC].transform.gameObject, new Vector3(15, 1, Random.Range(-70, 70) / 10), feuerObjekt[1].transform.rotation);
+                    fireObject[cloneNr] = Instantiate(feuerObjekt[feuerObjektNr].transform.gameObject, new Vector3(15, 1, Random.Range(-70, 70) / 10), feuerObjekt[1].transform.rotation);
                     fireObject[cloneNr].gameObject.tag = "5";
                     break;
 
                 case 2:
-                    fireObject[cloneNr] = Instantiate(feuerObjekt[CC].transform.gameObject, new Vector3(-15, 1, Random.Range(-70, 70) / 10), feuerObjekt[1].transform.rotation);
+                    fireObject[cloneNr] = Instantiate(feuerObjekt[feuerObjektNr].transform.gameObject, new Vector3(-15, 1, Random.Range(-70, 70) / 10), feuerObjekt[1].transform.rotation);
                     fireObject[cloneNr].gameObject.tag = "6";
                     break;
 
                 case 3:
-                    fireObject[cloneNr] = Instantiate(feuerObjekt[CC].transform.gameObject, new Vector3(Random.Range(-70, 70) / 10, 1, 15), feuerObjekt[1].transform.rotation);
+                    fireObject[cloneNr] = Instantiate(feuerObjekt[feuerObjektNr].transform.gameObject, new Vector3(Random.Range(-70, 70) / 10, 1, 15), feuerObjekt[1].transform.rotation);
                     fireObject[cloneNr].gameObject.tag = "7";
                     break;
 
                 case 4:
-                    fireObject[cloneNr] = Instantiate(feuerObjekt[CC].transform.gameObject, new Vector3(Random.Range(-70, 70) / 10, 1, -15), feuerObjekt[1].transform.rotation);
+                    fireObject[cloneNr] = Instantiate(feuerObjekt[feuerObjektNr].transform.gameObject, new Vector3(Random.Range(-70, 70) / 10, 1, -15), feuerObjekt[1].transform.rotation);
                     fireObject[cloneNr].gameObject.tag = "8";
                     break;
 
