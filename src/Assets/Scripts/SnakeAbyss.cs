@@ -70,7 +70,7 @@ public class SnakeAbyss : MonoBehaviour
         uniTimer++;
         timer++;
 
-        if (uniTimer % einflussZeit1 == 0 && uniTimer <= (einflussZeit1) * (gesamtAnzahlSchlangen) - 1)
+        if (uniTimer % einflussZeit1 == 0 && uniTimer <= einflussZeit1 * gesamtAnzahlSchlangen - 1)
         { //hier muss eine Schlange gespawned werden
             anzahlSchlangen++;
             if (player1 != null)
@@ -133,7 +133,7 @@ public class SnakeAbyss : MonoBehaviour
             }
             
             
-            startSchlange.Insert((int)(uniTimer / einflussZeit1) * (10) + 9, schlangenEnde[(int)(uniTimer / einflussZeit1)]) ;
+            startSchlange.Insert((int)(uniTimer / einflussZeit1) * 10 + 9, schlangenEnde[(int)(uniTimer / einflussZeit1)]);
         }
         for (int i = 0; i < anzahlSchlangen; i++)
         { //einflussZeit sorgt für eine erhöhung der Geschwindigkeit der Schlangen (wie auch bei dem Lasermuster)
@@ -195,29 +195,29 @@ public class SnakeAbyss : MonoBehaviour
                 {
                     case 1:
                         schlangenVorEnde[i] = schlangenEnde[i];
-                        startSchlange.RemoveAt(i*(10));
-                        startSchlange.Insert(i*(10)+9, schlangenEnde[i] - 1);
+                        startSchlange.RemoveAt(i * 10);
+                        startSchlange.Insert(i * 10 + 9, schlangenEnde[i] - 1);
                         schlangenEnde[i] = schlangenEnde[i] - 1;
                         break;
 
                     case 2:
                         schlangenVorEnde[i] = schlangenEnde[i];
-                        startSchlange.RemoveAt(i * (10));
-                        startSchlange.Insert(i * (10) + 9, schlangenEnde[i] + 1);
+                        startSchlange.RemoveAt(i * 10);
+                        startSchlange.Insert(i * 10 + 9, schlangenEnde[i] + 1);
                         schlangenEnde[i] = schlangenEnde[i] + 1;
                         break;
 
                     case 3:
                         schlangenVorEnde[i] = schlangenEnde[i];
-                        startSchlange.RemoveAt(i * (10));
-                        startSchlange.Insert(i * (10) + 9, schlangenEnde[i] + 10);
+                        startSchlange.RemoveAt(i * 10);
+                        startSchlange.Insert(i * 10 + 9, schlangenEnde[i] + 10);
                         schlangenEnde[i] = schlangenEnde[i] + 10;
                         break;
 
                     case 4:
                         schlangenVorEnde[i] = schlangenEnde[i];
-                        startSchlange.RemoveAt(i * (10));
-                        startSchlange.Insert(i * (10) + 9, schlangenEnde[i] - 10);
+                        startSchlange.RemoveAt(i * 10);
+                        startSchlange.Insert(i * 10 + 9, schlangenEnde[i] - 10);
                         schlangenEnde[i] = schlangenEnde[i] - 10;
                         break;
 
