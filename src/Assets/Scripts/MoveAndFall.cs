@@ -65,7 +65,7 @@ public class MoveAndFall : MonoBehaviour {
 
                         if (ausschlussRandom >= einflussZeit1)
                         {
-                            if (cloneNr < 500 + 20)
+                            if (cloneNr < cloneObjekt.Length)
                             {
                                 Destroy(cloneObjekt[cloneNr]);
                             }
